@@ -3,7 +3,6 @@ using System.Text;
 
 namespace VelreFen.Iot.Middleware.Gateway.Internal
 {
-    // The installed VISA library: visa32.dll on Windows, libvisa32.so on Linux.
     internal static class NativeMethods
     {
         [DllImport("visa32")]
