@@ -17,11 +17,7 @@ namespace Microsoft.Azure.Devices.Client
     {
         readonly Dictionary<string, (MethodCallback Handler, object UserContext)> handlers = new();
 
-        public static DeviceClient CreateFromConnectionString(string connectionString)
-        {
-            ArgumentException.ThrowIfNullOrEmpty(connectionString);
-            return new DeviceClient();
-        }
+        public static DeviceClient CreateFromConnectionString(string connectionString) => new DeviceClient();
 
         public Task SetMethodHandlerAsync(string methodName, MethodCallback methodHandler, object userContext)
         {
