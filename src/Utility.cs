@@ -13,14 +13,12 @@ namespace VelreFen.Iot.Middleware.Gateway
         /// <summary>Returns all named commands in this assembly.</summary>
         public static IEnumerable<string> GetSupportedCommands()
         {
-            // Each type yields only its first Command attribute's name, even if it carries
-            // several, unlike Initialize which registers them all.
-            return Command.GetTypesWithCommandAttribute(typeof(GatewayController).Assembly).Select(command => 
+            return Command.GetTypesWithCommandAttribute(typeof(GatewayController).Assembly).SelectMany(command => 
                 command
                     .GetCustomAttributes()
                     .Where(attr => attr is Command)
                     .Select(attr => attr as Command)
-                .FirstOrDefault().Name);
+                    .Select(attr => attr.Name));
         }
 
         /// <summary>Returns the manufacturer and version of the installed visa library.</summary>
@@ -30,7 +28,7 @@ namespace VelreFen.Iot.Middleware.Gateway
             {
                 NativeMethods.viOpenDefaultRM(out int rm);
 
-                var manufacturer = new System.Text.StringBuilder();
+                var manufacturer = new System.Text.StringBuilder(256);
                 NativeMethods.viGetAttribute(rm, -1073806988, manufacturer);
 
                 NativeMethods.viGetAttribute (rm, 1073676291, out int versionInt);

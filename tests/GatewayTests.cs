@@ -27,7 +27,8 @@ namespace VelreFen.Iot.Middleware.Gateway.Tests
         [Fact]
         public void GetVisaManufacturerAndVersionUnpacksTheVersion()
         {
-            Assert.Equal(("VISA stand-in", "7.298.5"), Utility.GetVisaManufacturerAndVersion());
+            Assert.Equal(("VISA stand-in: the device library that answers the calls the gateway makes on start", "7.298.5"),
+                Utility.GetVisaManufacturerAndVersion());
         }
     }
 }
